@@ -157,6 +157,9 @@ public class CreatedRoadsAPI : MonoBehaviour {
 				case TrackTypeAPI.KartTrack:
 					trackSpecificNamePrefix = namePrefixKartTrack;
 					break;
+				case TrackTypeAPI.RailAndRoad:
+					trackSpecificNamePrefix = namePrefixRailAndRoad;
+					break;
 			}
 
 			foreach (var item in allFiles) {
