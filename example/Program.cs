@@ -2,7 +2,6 @@
 // objects with the stand-in in stubs/, adds the real scripts, sends the engine's calls and moves its clock.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using GallaDex.TrackAndTrainFramework;
@@ -168,7 +167,7 @@ foreach (SpriteRenderer slot in slots) {
 
 // 13. Delete the track.
 CreatedRoadsAPI.deleteCompleteTracksFiles (TrackType.RedAndYellowRaceTrack, "loop");
-Console.WriteLine ("13. after delete: files left " + Directory.GetFiles (Application.persistentDataPath).Length + ", starting point " + CreatedRoadsAPI.getCarStartingPointIdx ("loop", TrackType.RedAndYellowRaceTrack));
+Console.WriteLine ("13. after delete: track saved " + CommonStaticData._fileExists ("trackData_loop") + ", extras saved " + CommonStaticData._fileExists ("trackExtraProps_loop") + ", starting point " + CreatedRoadsAPI.getCarStartingPointIdx ("loop", TrackType.RedAndYellowRaceTrack));
 
 // 14. Track type from a file prefix.
 Console.WriteLine ("14. \"KartTrackData_\": " + CreatedRoadsAPI.getTrackTypeBasedOnPrefixName ("KartTrackData_", true) + ", \"unknown\": " + CreatedRoadsAPI.getTrackTypeBasedOnPrefixName ("unknown", false));

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
@@ -6,9 +7,14 @@ using GallaDex.TrackAndTrainFramework;
 using Xunit;
 using TrackType = GallaDex.TrackAndTrainFramework.CreatedRoadsAPI.TrackTypeAPI;
 
-public class TrackTests {
+// Each test starts from an empty saved-track folder and leaves it empty.
+public class TrackTests : IDisposable {
 
 	public TrackTests(){
+		Dispose ();
+	}
+
+	public void Dispose(){
 		foreach (string file in Directory.GetFiles (Application.persistentDataPath)) {
 			File.Delete (file);
 		}
