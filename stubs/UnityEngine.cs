@@ -164,6 +164,10 @@ namespace UnityEngine
 			this.x = x; this.y = y; this.z = z;
 		}
 
+		public static Vector3 operator -(Vector3 a, Vector3 b){
+			return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
+		}
+
 		// In degrees, 0 when either vector is zero.
 		public static float Angle(Vector3 from, Vector3 to){
 			System.Numerics.Vector3 a = new System.Numerics.Vector3(from.x, from.y, from.z);

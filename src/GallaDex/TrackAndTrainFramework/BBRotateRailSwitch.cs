@@ -51,9 +51,8 @@ namespace GallaDex.TrackAndTrainFramework
                 controlCanvas.enabled = false;
             }
 
-            // Takes the angle between the forward axis and the reference's world position treated
-            // as a direction, not the direction from this switch to it.
-            startingGoAheadAngle = Vector3.Angle(transform.forward, angleReference.position);
+            // Takes the angle between the forward axis and the direction from this switch to the reference.
+            startingGoAheadAngle = Vector3.Angle(transform.forward, angleReference.position - transform.position);
         }
 
         

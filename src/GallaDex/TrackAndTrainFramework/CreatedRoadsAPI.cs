@@ -203,6 +203,11 @@ public class CreatedRoadsAPI : MonoBehaviour {
 						retList = CommonStaticData.getStringList (namePrefixKartTrack + trackName);
 					}
 					break;
+				case TrackTypeAPI.RailAndRoad:
+					if (CommonStaticData._fileExists (namePrefixRailAndRoad + trackName)) {
+						retList = CommonStaticData.getStringList (namePrefixRailAndRoad + trackName);
+					}
+					break;
 			}
 			return retList;
 		}
@@ -225,6 +230,9 @@ public class CreatedRoadsAPI : MonoBehaviour {
 					break;
 				case TrackTypeAPI.KartTrack:
 					trackNamePrefix = namePrefixKartTrack + trackName;
+					break;
+				case TrackTypeAPI.RailAndRoad:
+					trackNamePrefix = namePrefixRailAndRoad + trackName;
 					break;
 			}
 
@@ -346,6 +354,11 @@ public class CreatedRoadsAPI : MonoBehaviour {
 						retIdx = CommonStaticData.readOneLineFromFile (namePrefixCarStartingPointKartTrack + trackName).Trim();
 					}
 					break;
+				case TrackTypeAPI.RailAndRoad:
+					if (CommonStaticData._fileExists (namePrefixCarStartingPointRailAndRoad + trackName)) {
+						retIdx = CommonStaticData.readOneLineFromFile (namePrefixCarStartingPointRailAndRoad + trackName).Trim();
+					}
+					break;
 			}
 			return retIdx;
 		}
@@ -376,6 +389,11 @@ public class CreatedRoadsAPI : MonoBehaviour {
 						retIdx = CommonStaticData.readOneLineFromFile (namePrefixCarStartingPointKartTrack + unsafe_name).Trim ();
 					}
 					break;
+				case TrackTypeAPI.RailAndRoad:
+					if (CommonStaticData._fileExists (namePrefixCarStartingPointRailAndRoad + unsafe_name)) {
+						retIdx = CommonStaticData.readOneLineFromFile (namePrefixCarStartingPointRailAndRoad + unsafe_name).Trim ();
+					}
+					break;
 			}
 			Debug.Log("----------------------------------->> : " + trackName + " : " + unsafe_name + " : " + type + " namePrefixCarStartingPointRaceTrak : " + namePrefixCarStartingPointRaceTrak + " tmpRet : " + retIdx);
 			return retIdx;
@@ -397,6 +415,9 @@ public class CreatedRoadsAPI : MonoBehaviour {
 					break;
 				case TrackTypeAPI.KartTrack:
 					CommonStaticData.saveStringToFile (namePrefixCarStartingPointKartTrack + unsafe_name, val.ToString ());
+					break;
+				case TrackTypeAPI.RailAndRoad:
+					CommonStaticData.saveStringToFile (namePrefixCarStartingPointRailAndRoad + unsafe_name, val.ToString ());
 					break;
 			}
 		}
@@ -502,6 +523,10 @@ public class CreatedRoadsAPI : MonoBehaviour {
 								initialBlankSlot.GetComponent<BoxCollider2D> ().size = new Vector2 (2.56f, 2.56f);
 								break;
 							case TrackTypeAPI.KartTrack:
+								initialBlankSlot.localScale = new Vector3 (1, 1, 1);
+								initialBlankSlot.GetComponent<BoxCollider2D> ().size = new Vector2 (5.12f, 5.12f);
+								break;
+							case TrackTypeAPI.RailAndRoad:
 								initialBlankSlot.localScale = new Vector3 (1, 1, 1);
 								initialBlankSlot.GetComponent<BoxCollider2D> ().size = new Vector2 (5.12f, 5.12f);
 								break;
@@ -863,6 +888,9 @@ public class CreatedRoadsAPI : MonoBehaviour {
 					break;
 				case TrackTypeAPI.RailAndRoad:
 					CommonStaticData.deleteFile(namePrefixRailAndRoad + trackName);
+					if (CommonStaticData._fileExists (namePrefixCarStartingPointRailAndRoad + trackName)) {
+						CommonStaticData.deleteFile (namePrefixCarStartingPointRailAndRoad + trackName);
+					}
 					break;
 			}
 		}
