@@ -181,25 +181,21 @@ public class CreatedRoadsAPI : MonoBehaviour {
 			switch (type) {
 				case TrackTypeAPI.HQDRoad:
 					if (CommonStaticData._fileExists (namePrefixHQDRoad + trackName)) {
-						retList = new List<string> ();
 						retList = CommonStaticData.getStringList (namePrefixHQDRoad + trackName);
 					}
 					break;
 				case TrackTypeAPI.RedAndYellowRaceTrack:
 					if (CommonStaticData._fileExists (namePrefixRaceTrack + trackName)) {
-						retList = new List<string> ();
 						retList = CommonStaticData.getStringList (namePrefixRaceTrack + trackName);
 					}
 					break;
 				case TrackTypeAPI.SimpleCityRoad:
 					if (CommonStaticData._fileExists (namePrefixSimpleCityRoad + trackName)) {
-						retList = new List<string> ();
 						retList = CommonStaticData.getStringList (namePrefixSimpleCityRoad + trackName);
 					}
 					break;
 				case TrackTypeAPI.KartTrack:
 					if (CommonStaticData._fileExists (namePrefixKartTrack + trackName)) {
-						retList = new List<string> ();
 						retList = CommonStaticData.getStringList (namePrefixKartTrack + trackName);
 					}
 					break;
@@ -215,7 +211,7 @@ public class CreatedRoadsAPI : MonoBehaviour {
 		public static List<TrackPartData> getCompleteListOfTrackParts(string trackName, TrackTypeAPI type){
 			/* Get the complete list of a track's elements parsed into TrackPartData (position index and name) */
 			List<TrackPartData> retList = null;
-			List<string> tmpDirtyList = new List<string>();
+			List<string> tmpDirtyList;
 			string trackNamePrefix = string.Empty;
 
 			switch (type) {
@@ -423,8 +419,7 @@ public class CreatedRoadsAPI : MonoBehaviour {
 		}
 
 		public static void createTrackImagesFromFile(string fileName, Sprite[] toDragImgList, string receiverSlotContainerNamePrefix, bool isDropReceiver, char charIdxSeparator, bool isReceiverImage, TrackTypeAPI type){
-		List<string> tmpList = new List<string>();
-		tmpList = CommonStaticData.getStringList(fileName);
+		List<string> tmpList = CommonStaticData.getStringList(fileName);
 		for (int i = 0; i < tmpList.Count; i++) {
 			string[] tmpSecond = tmpList[i].Split('#');
 			string name = tmpSecond[1];
@@ -480,9 +475,7 @@ public class CreatedRoadsAPI : MonoBehaviour {
 	}
 
 		public static void createTrackImagesFromFile(string fileName, GameObject[] toDragImgList, string receiverSlotContainerNamePrefix, bool isDropReceiver, char charIdxSeparator, bool isReceiverImage, TrackTypeAPI type){
-			List<string> tmpList = new List<string>();
-
-			tmpList = CommonStaticData.getStringList(fileName);
+			List<string> tmpList = CommonStaticData.getStringList(fileName);
 
 			for (int i = 0; i < tmpList.Count; i++) {
 				string[] tmpSecond = tmpList[i].Split('#');
@@ -492,7 +485,7 @@ public class CreatedRoadsAPI : MonoBehaviour {
 				foreach (var item in toDragImgList) {
 					if (isReceiverImage) {
 						if (item.gameObject.GetComponent<Image> ().sprite.texture.name == name) {
-							GameObject newObj = (GameObject)GameObject.Instantiate (item.gameObject, item.transform.position, item.transform.rotation);
+							GameObject newObj = GameObject.Instantiate (item.gameObject, item.transform.position, item.transform.rotation);
 							newObj.transform.SetParent (initialBlankSlot);
 							newObj.name = "propImage" + "(" + idxVal + ")";
 							newObj.transform.localScale = new Vector3 (1, 1, 1);
@@ -682,8 +675,7 @@ public class CreatedRoadsAPI : MonoBehaviour {
 
 		public static void setExtraComponentOnKartTrack(Toggle t_trees, Toggle t_props, Toggle t_rail, string trackName){
 			if (CommonStaticData._fileExists (namePrefixExtraComponentOnKartTrack + trackName)) {
-				List<string> tmpList = new List<string>();
-				tmpList = CommonStaticData.getStringList (namePrefixExtraComponentOnKartTrack + trackName);
+				List<string> tmpList = CommonStaticData.getStringList (namePrefixExtraComponentOnKartTrack + trackName);
 				foreach (var item in tmpList) {
 					switch (item) {
 						case "WantPropsOnKartTrack":
@@ -711,8 +703,7 @@ public class CreatedRoadsAPI : MonoBehaviour {
 				trackName = t [1];
 			}
 			if (CommonStaticData._fileExists (namePrefixExtraComponentOnKartTrack + trackName)) {
-				List<string> tmpList = new List<string>();
-				tmpList = CommonStaticData.getStringList (namePrefixExtraComponentOnKartTrack + trackName);
+				List<string> tmpList = CommonStaticData.getStringList (namePrefixExtraComponentOnKartTrack + trackName);
 				foreach (var item in tmpList) {
 					switch (item) {
 						case "WantPropsOnKartTrack":
@@ -735,8 +726,7 @@ public class CreatedRoadsAPI : MonoBehaviour {
 
 		public static void setExtraComponentOnHQDRoad(Toggle t_lamps, Toggle t_props, Toggle t_trafficLights, string trackName){
 			if (CommonStaticData._fileExists (namePrefixExtraComponentOnHQDRoad + trackName)) {
-				List<string> tmpList = new List<string>();
-				tmpList = CommonStaticData.getStringList (namePrefixExtraComponentOnHQDRoad + trackName);
+				List<string> tmpList = CommonStaticData.getStringList (namePrefixExtraComponentOnHQDRoad + trackName);
 				foreach (var item in tmpList) {
 					switch (item) {
 						case "HQDLamps":
@@ -764,8 +754,7 @@ public class CreatedRoadsAPI : MonoBehaviour {
 				trackName = t [1];
 			}
 			if (CommonStaticData._fileExists (namePrefixExtraComponentOnHQDRoad + trackName)) {
-				List<string> tmpList = new List<string>();
-				tmpList = CommonStaticData.getStringList (namePrefixExtraComponentOnHQDRoad + trackName);
+				List<string> tmpList = CommonStaticData.getStringList (namePrefixExtraComponentOnHQDRoad + trackName);
 				foreach (var item in tmpList) {
 					switch (item) {
 						case "HQDLamps":
@@ -788,8 +777,7 @@ public class CreatedRoadsAPI : MonoBehaviour {
 
 		public static void setExtraComponentOnTrackRace(Toggle t_lightOnLamps, Toggle t_lamps, Toggle t_fences, Toggle t_tires, string trackName){
 			if (CommonStaticData._fileExists (namePrefixExtraComponentOnRedAndYellowRaceTrack + trackName)) {
-				List<string> tmpList = new List<string>();
-				tmpList = CommonStaticData.getStringList (namePrefixExtraComponentOnRedAndYellowRaceTrack + trackName);
+				List<string> tmpList = CommonStaticData.getStringList (namePrefixExtraComponentOnRedAndYellowRaceTrack + trackName);
 				foreach (var item in tmpList) {
 					switch (item) {
 						case "fences":
@@ -821,8 +809,7 @@ public class CreatedRoadsAPI : MonoBehaviour {
 			trackName = t [1];
 		}
 		if (CommonStaticData._fileExists (namePrefixExtraComponentOnRedAndYellowRaceTrack + trackName)) {
-			List<string> tmpList = new List<string>();
-			tmpList = CommonStaticData.getStringList (namePrefixExtraComponentOnRedAndYellowRaceTrack + trackName);
+			List<string> tmpList = CommonStaticData.getStringList (namePrefixExtraComponentOnRedAndYellowRaceTrack + trackName);
 			foreach (var item in tmpList) {
 				switch (item) {
 					case "fences":
