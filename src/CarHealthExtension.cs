@@ -17,8 +17,8 @@ public class CarHealthExtension : MonoBehaviour {
 	void OnEnable(){
 		updateHealthBar ();
 	}
-	public void applyDamage(float temp){
-		healthLeft -= temp;
+	public void applyDamage(float damage){
+		healthLeft -= damage;
 		updateHealthBar ();
 		// Health is never clamped, so every hit at or below zero calls the fail dialog again.
 		if (healthLeft <= 0) {
